@@ -336,14 +336,18 @@ namespace SelleRio
         }
 
         /// <summary>
-        /// StringToHGlobalAnsi encodes with the system ANSI code page. The bitmap bytes arrive
-        /// unchanged, and the character count equals the byte count, only when that page is 1251.
+        /// The commands are encoded with code page 1251, as CODEPAGE 1251 and the BITMAP data
+        /// expect, whatever the system ANSI code page, and their byte count is sent.
         /// </summary>
         public static bool sendCommandsToPrint(String _comands, String _printerName)
         {
-            IntPtr comands = Marshal.StringToHGlobalAnsi(_comands);
+            byte[] bytes = Encoding.GetEncoding(1251).GetBytes(_comands);
+            IntPtr comands = Marshal.AllocHGlobal(bytes.Length);
+            Marshal.Copy(bytes, 0, comands, bytes.Length);
 
-            return RawPrinterHelper.SendBytesToPrinter(_printerName, comands, _comands.Length);
+            bool sent = RawPrinterHelper.SendBytesToPrinter(_printerName, comands, bytes.Length);
+            Marshal.FreeHGlobal(comands);
+            return sent;
         }
     }
 }

@@ -3,6 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using System.Threading.Tasks;
+using Message = Seagull.BarTender.Print.Message;
 
 namespace SelleRio
 {

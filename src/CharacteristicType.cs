@@ -1,0 +1,12 @@
+namespace SelleRio
+{
+    public enum СharacteristicType
+    {
+        Female,
+        Male,
+        Unisex,
+        Child,
+        Adult,
+        WithoutAge
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelleRio.Data
+{
+    public class CommodityNomenclatureItem
+    {
+        public string Code { get; set; }
+    }
+}

@@ -1,0 +1,42 @@
+#!/usr/bin/env bash
+# Starts LabelPrint under Mono: installs what it lacks (as root, from Debian's packages), builds it,
+# prepares the stand-ins (printers, BarTender, the marking system's servers, CryptoPro) and runs the
+# program, under Xvfb where there is no display.
+set -euo pipefail
+cd "$(dirname "$0")"
+root=$(pwd)
+
+packages="mono-complete xvfb xauth cups cups-client"
+missing=""
+for package in $packages; do
+    dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
+done
+if [ -n "$missing" ]; then
+    if [ "$(id -u)" != 0 ]; then
+        echo "Missing packages:$missing (run as root to install them)" >&2
+        exit 1
+    fi
+    apt-get update
+    DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
+fi
+
+dotnet build "$root/LabelPrint.slnx" -nologo -v q
+
+export MONO_IOMAP=all
+export LABELPRINT_SPOOL="${LABELPRINT_SPOOL:-/tmp/labelprint-spool}"
+mkdir -p "$LABELPRINT_SPOOL"
+
+# The printers: two raw CUPS queues; direct printing accepts only the one whose description is a
+# thermal printer's driver. Jobs never reach CUPS: they go to the spooler stand-in's files.
+if [ "$(id -u)" = 0 ]; then
+    lpstat -r 2>/dev/null | grep -q "is running" || cupsd
+    for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.1; done
+    lpstat -p HPRT_HT330 >/dev/null 2>&1 || lpadmin -p HPRT_HT330 -E -v socket://localhost:9100 -D "HPRT HT330" 2>/dev/null
+    lpstat -p Office_Laser >/dev/null 2>&1 || lpadmin -p Office_Laser -E -v socket://localhost:9101 -D "Generic PCL Laser" 2>/dev/null
+fi
+
+cd "$root/src/bin/Debug/net48"
+if [ -z "${DISPLAY:-}" ]; then
+    exec xvfb-run -a -s "-screen 0 1280x1024x24" mono LabelPrint.exe
+fi
+exec mono LabelPrint.exe
