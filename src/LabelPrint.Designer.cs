@@ -106,6 +106,8 @@ namespace SelleRio
             this.файлToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.открытьCSVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.сУЗAPIToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.тестПринтераToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.настройкиToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.button1 = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
@@ -848,7 +850,8 @@ namespace SelleRio
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.файлToolStripMenuItem,
-            this.сУЗAPIToolStripMenuItem});
+            this.сУЗAPIToolStripMenuItem,
+            this.настройкиToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 37);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(987, 24);
@@ -858,7 +861,8 @@ namespace SelleRio
             // файлToolStripMenuItem
             // 
             this.файлToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.открытьCSVToolStripMenuItem});
+            this.открытьCSVToolStripMenuItem,
+            this.тестПринтераToolStripMenuItem});
             this.файлToolStripMenuItem.Name = "файлToolStripMenuItem";
             this.файлToolStripMenuItem.Size = new System.Drawing.Size(48, 20);
             this.файлToolStripMenuItem.Text = "Файл";
@@ -876,6 +880,20 @@ namespace SelleRio
             this.сУЗAPIToolStripMenuItem.Size = new System.Drawing.Size(62, 20);
             this.сУЗAPIToolStripMenuItem.Text = "СУЗ API";
             this.сУЗAPIToolStripMenuItem.Click += new System.EventHandler(this.сУЗAPIToolStripMenuItem_Click);
+            // 
+            // тестПринтераToolStripMenuItem
+            // 
+            this.тестПринтераToolStripMenuItem.Name = "тестПринтераToolStripMenuItem";
+            this.тестПринтераToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
+            this.тестПринтераToolStripMenuItem.Text = "Тест принтера";
+            this.тестПринтераToolStripMenuItem.Click += new System.EventHandler(this.тестПринтераToolStripMenuItem_Click);
+            // 
+            // настройкиToolStripMenuItem
+            // 
+            this.настройкиToolStripMenuItem.Name = "настройкиToolStripMenuItem";
+            this.настройкиToolStripMenuItem.Size = new System.Drawing.Size(79, 20);
+            this.настройкиToolStripMenuItem.Text = "Настройки";
+            this.настройкиToolStripMenuItem.Click += new System.EventHandler(this.настройкиToolStripMenuItem_Click);
             // 
             // button1
             // 
@@ -997,6 +1015,8 @@ namespace SelleRio
         private ToolStripMenuItem файлToolStripMenuItem;
         private ToolStripMenuItem открытьCSVToolStripMenuItem;
         private ToolStripMenuItem сУЗAPIToolStripMenuItem;
+        private ToolStripMenuItem тестПринтераToolStripMenuItem;
+        private ToolStripMenuItem настройкиToolStripMenuItem;
         private Label label17;
         private ComboBox cboDPI;
         private Button btnGetProductName;

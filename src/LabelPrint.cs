@@ -974,6 +974,11 @@ namespace SelleRio
             }
         }
 
+        private void тестПринтераToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new FormTest().ShowDialog();
+        }
+
         private void настройкиToolStripMenuItem_Click(object sender, EventArgs e)
         {
             UI.FormSettings form = new UI.FormSettings(new SettingsLoggingData()
