@@ -33,6 +33,10 @@ if [ "$(id -u)" = 0 ]; then
     for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.1; done
     lpstat -p HPRT_HT330 >/dev/null 2>&1 || lpadmin -p HPRT_HT330 -E -v socket://localhost:9100 -D "HPRT HT330" 2>/dev/null
     lpstat -p Office_Laser >/dev/null 2>&1 || lpadmin -p Office_Laser -E -v socket://localhost:9101 -D "Generic PCL Laser" 2>/dev/null
+
+    # The BarTender stand-in is registered as installed, as its installer would: an uninstall entry
+    # in the registry that Mono keeps.
+    csharp -e 'var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\BarTender 2019"); key.SetValue("DisplayName", "BarTender 2019"); key.SetValue("DisplayVersion", "11.1.140669"); key.Close();'
 fi
 
 cd "$root/src/bin/Debug/net48"
