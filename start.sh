@@ -6,7 +6,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 root=$(pwd)
 
-packages="mono-complete xvfb xauth cups cups-client"
+packages="mono-complete xvfb xauth cups cups-client openssl"
 missing=""
 for package in $packages; do
     dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
@@ -37,6 +37,32 @@ if [ "$(id -u)" = 0 ]; then
     # The BarTender stand-in is registered as installed, as its installer would: an uninstall entry
     # in the registry that Mono keeps.
     csharp -e 'var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\BarTender 2019"); key.SetValue("DisplayName", "BarTender 2019"); key.SetValue("DisplayVersion", "11.1.140669"); key.Close();'
+fi
+
+# The marking system's servers: their stand-in on 127.0.0.1, which stubs/MarkingServer/settings.json
+# points the program at ("Открыть из файла" in the СУЗ settings).
+port=18080
+if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
+    nohup mono "$root/stubs/MarkingServer/bin/Debug/net48/MarkingServer.exe" "$port" > /tmp/marking-server.log 2>&1 &
+fi
+
+# CryptoPro's csptest: its stand-in where CryptoPro installs it, and a test certificate with its key,
+# made now, in the user's store.
+if [ "$(id -u)" = 0 ]; then
+    case "$(dpkg --print-architecture)" in arm64) cryptopro=/opt/cprocsp/bin/aarch64 ;; *) cryptopro=/opt/cprocsp/bin/amd64 ;; esac
+    mkdir -p "$cryptopro"
+    cp "$root/stubs/csptest/bin/Debug/net48/csptest.exe" "$cryptopro/"
+fi
+if ! certmgr -list -c My 2>/dev/null | grep "LabelPrint test" >/dev/null; then
+    certificate=$(mktemp -d)
+    openssl req -x509 -newkey rsa:2048 -nodes -days 365 -utf8 -subj "/CN=LabelPrint test/O=Test" \
+        -keyout "$certificate/key.pem" -out "$certificate/cert.pem" 2>/dev/null
+    openssl x509 -in "$certificate/cert.pem" -outform DER -out "$certificate/cert.cer"
+    openssl pkcs12 -export -in "$certificate/cert.pem" -inkey "$certificate/key.pem" -out "$certificate/cert.pfx" \
+        -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1
+    certmgr -add -c My "$certificate/cert.cer" >/dev/null
+    certmgr -importKey -c -p test My "$certificate/cert.pfx" >/dev/null
+    rm -rf "$certificate"
 fi
 
 cd "$root/src/bin/Debug/net48"

@@ -113,6 +113,11 @@ namespace SelleRio.UI
             // cloned setting must carry a known type.
             var current = list.IndexOf(list.First(it => it.Id == this.oms.TypeMarking.Id));
             this.typeMarkingBindingSource.Position = current;
+            // Mono clears the shown combo's selection when its list is replaced, whatever the position.
+            if (this.cmbBxTypeProduction.Items.Count > current)
+            {
+                this.cmbBxTypeProduction.SelectedIndex = current;
+            }
 
 
 
@@ -391,7 +396,7 @@ namespace SelleRio.UI
             // 
             // cmbBxTypeProduction
             // 
-            this.cmbBxTypeProduction.DataBindings.Add(new Binding("SelectedValue", this.settingsConnectionOMSBindingSource, "TypeMarking", true));
+            this.cmbBxTypeProduction.DataBindings.Add(new Binding("SelectedItem", this.settingsConnectionOMSBindingSource, "TypeMarking", true));
             this.cmbBxTypeProduction.DataSource = this.typeMarkingBindingSource;
             this.cmbBxTypeProduction.DisplayMember = "Definition";
             this.cmbBxTypeProduction.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -44,8 +44,8 @@ namespace CspTest
             X509Certificate2Collection found = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, false);
             if (found.Count == 0 || !found[0].HasPrivateKey)
             {
-                Console.WriteLine($"Ошибка: сертификат {thumbprint} с закрытым ключом не найден в хранилище My.");
-                Console.WriteLine("[ErrorCode: 0x8009200b]");
+                Console.WriteLine("Сертификат не найден. [ErrorCode: 0x8009200b]");
+                Console.WriteLine($"Нет сертификата {thumbprint} с закрытым ключом в хранилище My.");
                 return 1;
             }
 

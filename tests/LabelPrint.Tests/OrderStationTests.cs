@@ -63,7 +63,10 @@ namespace LabelPrint.Tests
 
         public void Dispose()
         {
-            run("certmgr", "-del -c My " + thumbprint);
+            X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Remove(new X509Certificate2(Path.Combine(folder, "cert.cer")));
+            store.Close();
             server.Dispose();
         }
     }
@@ -95,7 +98,7 @@ namespace LabelPrint.Tests
 
             Assert.Null(refused.ISMP.Token);
             Assert.Null(refused.Markirovka.Token);
-            Assert.Contains("не найден в хранилище", refused.Markirovka.Error);
+            Assert.StartsWith("Сертификат не найден.", refused.Markirovka.Error);
         }
 
         [Fact]

@@ -10,6 +10,19 @@ namespace SelleRio.UI.Models
         public string Id { get; set; }
         public string Definition { get; set; }
 
+        /// <summary>
+        /// Groups are the same when their ids are, so a group read from JSON finds its list item.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is TypeMarking typeMarking && typeMarking.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id?.GetHashCode() ?? 0;
+        }
+
         public static List<TypeMarking> getAll()
         {
             return new List<TypeMarking>()
