@@ -929,6 +929,8 @@ namespace SelleRio
                 var index = commodityNomenclatureItemBindingSource.IndexOf(result.ResultChoose);
                 commodityNomenclatureItemBindingSource.Position = index;
             }
+            // Mono clears the shown combo's selection when its list is replaced, whatever the position.
+            cmbBxCommodityNomenclature.SelectedIndex = commodityNomenclatureItemBindingSource.Position;
         }
 
         private void btnClearNomenclature_Click(object sender, EventArgs e)
@@ -958,6 +960,8 @@ namespace SelleRio
                 var index = productTypeBindingSource.IndexOf(result.ResultChoose);
                 productTypeBindingSource.Position = index;
             }
+            // Mono clears the shown combo's selection when its list is replaced, whatever the position.
+            cmbBxTypeProduct.SelectedIndex = productTypeBindingSource.Position;
         }
 
         private void chBxAddEAN13_CheckedChanged(object sender, EventArgs e)

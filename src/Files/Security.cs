@@ -41,7 +41,8 @@ namespace SelleRio.Files
                     return rsa.VerifyData(Encoding.UTF8.GetBytes(ComputerId()), "SHA256", Convert.FromBase64String(key.Trim()));
                 }
             }
-            catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+            // Mono throws IndexOutOfRangeException for an empty signature.
+            catch (Exception ex) when (ex is FormatException || ex is CryptographicException || ex is IndexOutOfRangeException)
             {
                 return false;
             }

@@ -19,6 +19,10 @@ namespace LabelPrint.Tests
                 var error = Assert.Throws<Exception>(() => Program.AppInfo.LicenseKey = Convert.ToBase64String(new byte[256]));
                 Assert.Equal("Лицензионный ключ не верен!", error.Message);
                 Assert.Throws<Exception>(() => Program.AppInfo.LicenseKey = "AAAA-BBBB-CCCC-DDDD");
+                foreach (string empty in new[] { "", "   " })
+                {
+                    Assert.Equal("Лицензионный ключ не верен!", Assert.Throws<Exception>(() => Program.AppInfo.LicenseKey = empty).Message);
+                }
 
                 Assert.Null(Program.AppInfo.LicenseKey);
                 Assert.False(Program.AppInfo.hasLicense());
