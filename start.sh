@@ -55,8 +55,13 @@ if [ "$(id -u)" = 0 ]; then
 fi
 if ! certmgr -list -c My 2>/dev/null | grep "LabelPrint test" >/dev/null; then
     certificate=$(mktemp -d)
-    openssl req -x509 -newkey rsa:2048 -nodes -days 365 -utf8 -subj "/CN=LabelPrint test/O=Test" \
-        -keyout "$certificate/key.pem" -out "$certificate/cert.pem" 2>/dev/null
+    # Mono's store pairs no key with a certificate whose private key holds a number shorter than its full length
+    until openssl pkey -in "$certificate/key.pem" -traditional 2>/dev/null | openssl asn1parse 2>/dev/null | awk -F: '
+        /INTEGER/ { n++; if (n == 4 && length($NF) != 512 || n > 4 && length($NF) != 256) short = 1 }
+        END { exit short || n != 9 }'; do
+        openssl req -x509 -newkey rsa:2048 -nodes -days 365 -utf8 -subj "/CN=LabelPrint test/O=Test" \
+            -keyout "$certificate/key.pem" -out "$certificate/cert.pem" 2>/dev/null
+    done
     openssl x509 -in "$certificate/cert.pem" -outform DER -out "$certificate/cert.cer"
     openssl pkcs12 -export -in "$certificate/cert.pem" -inkey "$certificate/key.pem" -out "$certificate/cert.pfx" \
         -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1

@@ -35,12 +35,32 @@ namespace LabelPrint.Tests
             host = "http://127.0.0.1:" + port;
 
             Directory.CreateDirectory(folder);
-            run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -utf8 -subj /CN=LabelPrintTest -keyout key.pem -out cert.pem");
-            run("openssl", "x509 -in cert.pem -outform DER -out cert.cer");
-            run("openssl", "pkcs12 -export -in cert.pem -inkey key.pem -out cert.pfx -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
-            run("certmgr", "-add -c My cert.cer");
-            run("certmgr", "-importKey -c -p test My cert.pfx");
-            thumbprint = new X509Certificate2(Path.Combine(folder, "cert.cer")).Thumbprint;
+            // Mono's store pairs no key with a certificate whose private key holds a number shorter than its full
+            // length, one key in some twenty: such a certificate is taken out and another made
+            do
+            {
+                run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -utf8 -subj /CN=LabelPrintTest -keyout key.pem -out cert.pem");
+                run("openssl", "x509 -in cert.pem -outform DER -out cert.cer");
+                run("openssl", "pkcs12 -export -in cert.pem -inkey key.pem -out cert.pfx -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+                run("certmgr", "-add -c My cert.cer");
+                run("certmgr", "-importKey -c -p test My cert.pfx");
+                thumbprint = new X509Certificate2(Path.Combine(folder, "cert.cer")).Thumbprint;
+            }
+            while (!removeUnlessKeyed(thumbprint));
+        }
+
+        private static bool removeUnlessKeyed(string thumbprint)
+        {
+            X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            X509Certificate2 made = store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, false)[0];
+            bool keyed = made.HasPrivateKey;
+            if (!keyed)
+            {
+                store.Remove(made);
+            }
+            store.Close();
+            return keyed;
         }
 
         private void run(string program, string arguments)
