@@ -128,13 +128,19 @@ namespace SelleRio
             barcodeWriterDataMatrix.Options.Height = dpiDataMatrix;
 
             // The data is prefixed with the group separator character 0x1D before encoding.
-            return GetBitmapDataMatrix(barcodeWriterDataMatrix.Write((char)0x1d + data));
+            using (Bitmap written = barcodeWriterDataMatrix.Write((char)0x1d + data))
+            {
+                return GetBitmapDataMatrix(written);
+            }
         }
         public static Bitmap GetEAN13(string data, int height)
         {
-            Bitmap result = GetBitmapEAN13(barcodeWriterEAN13.Write(data));
-            // Stretches the cropped bars vertically to the requested height and keeps their width.
-            return new Bitmap(result, result.Width, height);
+            using (Bitmap written = barcodeWriterEAN13.Write(data))
+            using (Bitmap result = GetBitmapEAN13(written))
+            {
+                // Stretches the cropped bars vertically to the requested height and keeps their width.
+                return new Bitmap(result, result.Width, height);
+            }
         }
     }
 }

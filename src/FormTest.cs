@@ -12,7 +12,7 @@ namespace SelleRio
         }
 
         /// <summary>
-        /// Fills the printer list with the installed printers by name and preselects the first one.
+        /// Fills the printer list with the installed printers by name and preselects the first one, if any.
         /// </summary>
         private void FormTest_Load(object sender, EventArgs e)
         {
@@ -22,7 +22,10 @@ namespace SelleRio
                 comboBox1.Items.Add(printer);
             }
 
-            comboBox1.SelectedIndex = 0;
+            if (comboBox1.Items.Count > 0)
+            {
+                comboBox1.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
@@ -31,6 +34,10 @@ namespace SelleRio
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            if (comboBox1.SelectedItem == null)
+            {
+                return;
+            }
             BitmapCommandData bitmapCommandData =  LabelPrinterHelper.generateBitmapData(Properties.Resources.cz, null);
             LabelPrinterHelper.sendCommandsToPrint($"SIZE 58 mm, 29 mm\r\n" +
 

@@ -20,7 +20,9 @@ namespace SelleRio
                 {
                     formWhating = new FormWhating(info);
                     formWhating.Shown += (sender, e) => formShown.Set();
-                    formWhating.ShowDialog();
+                    FormWhating shown = formWhating;
+                    shown.ShowDialog();
+                    shown.Dispose();
                 }
             }));
         }

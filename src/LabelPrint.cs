@@ -204,7 +204,7 @@ namespace SelleRio
                 {
                     FormWhaitngManager.ShowFormWhaitng("Инициализация BarTender");
 
-                    listItems = new Hashtable();
+                    listItems = Hashtable.Synchronized(new Hashtable());
                     generationQueue = new Queue<int>();
 
                     engine = new Engine(true);
@@ -215,6 +215,7 @@ namespace SelleRio
             catch (PrintEngineException ex)
             {
                 logger.Error("initBartender: " + ex.Message, ex);
+                FormWhaitngManager.CloseFormWhaitng();
 
                 MessageBox.Show(this, ex.Message, appName);
 
@@ -225,6 +226,7 @@ namespace SelleRio
             catch (Exception ex)
             {
                 logger.Error("initBartender: " + ex.Message, ex);
+                FormWhaitngManager.CloseFormWhaitng();
                 throw ex;
             }
         }
@@ -451,7 +453,7 @@ namespace SelleRio
             {
                 e.Item = new ListViewItem(browsingFormats[index]);
                 e.Item.ImageIndex = (int)ImageIndex.LoadingFormatImage;
-                listItems.Add(browsingFormats[index], e.Item);
+                listItems[browsingFormats[index]] = e.Item;
             }
             else
             {
@@ -539,20 +541,24 @@ namespace SelleRio
         {
             BackgroundWorker worker = (BackgroundWorker)sender;
 
-            // The count is read outside the lock; Dequeue itself runs under the same lock used by
-            // the UI-thread producers.
+            // The count is read again under the same lock as Dequeue, since the UI thread may clear
+            // the queue in between.
             while ((generationQueue.Count > 0)
                 && (!worker.CancellationPending) && !isClosing)
             {
                 int formatIndex;
                 lock (generationQueue)
                 {
+                    if (generationQueue.Count == 0)
+                    {
+                        break;
+                    }
                     formatIndex = generationQueue.Dequeue();
                 }
                 // Thumbnails more than 30 items away from the first visible row are dropped from
                 // the queue rather than rendered; scrolling back re-queues them through
                 // RetrieveVirtualItem or CacheVirtualItems.
-                if (Math.Abs(formatIndex - topIndex) < 30)
+                if (Math.Abs(formatIndex - topIndex) < 30 && formatIndex < browsingFormats.Length)
                 {
                     string formatPath = browsingFormats[formatIndex];
                     ListViewItem item = (ListViewItem)listItems[formatPath];
@@ -560,7 +566,7 @@ namespace SelleRio
                     {
                         item = new ListViewItem(formatPath);
                         item.ImageIndex = (int)ImageIndex.LoadingFormatImage;
-                        listItems.Add(formatPath, item);
+                        listItems[formatPath] = item;
                     }
                     if (item.ImageIndex == (int)ImageIndex.LoadingFormatImage)
                     {
@@ -1044,9 +1050,10 @@ namespace SelleRio
                         SettingsConnectionOMS = form.oms;
                     }
                     dialogResultFormOMS = dialogResult;
+                    form.Dispose();
                 }
 
-                if ((SettingsConnectionOMS is null && SettingsConnectionOMS.Markirovka.Token is null) || dialogResultFormOMS != DialogResult.OK
+                if ((SettingsConnectionOMS is null || SettingsConnectionOMS.Markirovka.Token is null) || dialogResultFormOMS != DialogResult.OK
                     || arrayDataForDataMatrix is null || arrayDataForDataMatrix.Length == 0)
                 {
                     return;

@@ -53,7 +53,10 @@ namespace SelleRio
 
         public static BitmapCommandData generateBitmapData(String path, SimpleSize size = null)
         {
-            return LabelPrinterHelper.generateBitmapData(new Bitmap(path, true), size);
+            using (Bitmap bitmap = new Bitmap(path, true))
+            {
+                return LabelPrinterHelper.generateBitmapData(bitmap, size);
+            }
         }
 
         /// <summary>
@@ -143,6 +146,7 @@ namespace SelleRio
             int startXCzInMm = Convert.ToInt32(dpi / 25f);
             Bitmap dataMatrixBitmap = BarcodeHelper.GetDataMatrix(dataForDataMatrix.AllCode, dpi);
             BitmapCommandData bitmapCommandDataDataMatrix = LabelPrinterHelper.generateBitmapData(dataMatrixBitmap, null);
+            dataMatrixBitmap.Dispose();
             string commands = LabelPrinterHelper.GetComands(dataForDataMatrix, labelSettings, bitmapCommandDataDataMatrix, bitmapCommandData, dpi);
 
             return commands;
@@ -289,6 +293,7 @@ namespace SelleRio
             {
                 Bitmap eanCZBitmap = BarcodeHelper.GetEAN13(dataForDataMatrix.DataEAN13, 6 * dotsIn_mm);
                 BitmapCommandData eanCZ = LabelPrinterHelper.generateBitmapData(eanCZBitmap, null);
+                eanCZBitmap.Dispose();
                 int xCenter = labelSettings.LabelSize.Width * dotsIn_mm / 2;
                 EAN13Point.X = xCenter - eanCZ.WidthInDots / 2;
                 commands += $"BITMAP {EAN13Point.X + 1},{EAN13Point.Y},{eanCZ.WidthInBytes},{eanCZ.HeightInDots},0,{eanCZ.BitmapData}\r\n";

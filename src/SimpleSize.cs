@@ -32,5 +32,10 @@ namespace SelleRio
             SimpleSize size = obj as SimpleSize;
             return size != null && this.Width == size.Width && this.Height == size.Height;
         }
+
+        public override int GetHashCode()
+        {
+            return Width * 397 ^ Height;
+        }
     }
 }

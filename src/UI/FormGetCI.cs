@@ -141,6 +141,7 @@ namespace SelleRio.UI
                 DataFormGetCI.AvailableQuantity -= result.Codes.Count;
                 OrderUserData.Available = DataFormGetCI.AvailableQuantity;
                 dataFormGetCIBindingSource.ResetBindings(false);
+                nudQuantity.Maximum = DataFormGetCI.AvailableQuantity;
 
 
 

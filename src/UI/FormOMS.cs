@@ -53,6 +53,7 @@ namespace SelleRio.UI
         ordersBindingSource.Clear();
         this.btnGetOrders.Enabled = true;
       }
+      form.Dispose();
     }
 
     private void FormOMS_Load(object sender, EventArgs e)
@@ -108,6 +109,7 @@ namespace SelleRio.UI
       }
       FormGetCI formGetCI = new FormGetCI(SettingsConnectionOMS, bufStatus);
       formGetCI.ShowDialog();
+      formGetCI.Dispose();
       // The dialog receives the selected row object itself; this refresh redraws the grid so it
       // shows any values the dialog changed on it.
       ordersBindingSource.ResetBindings(false);

@@ -25,6 +25,8 @@ namespace SelleRio.UI
 
     private void chcBxLogging_CheckedChanged(object sender, EventArgs e)
     {
+      // The new value is written to the settings first, since this handler may run before the binding's.
+      chcBxLogging.DataBindings["Checked"].WriteValue();
       refreshData();
     }
 
@@ -60,6 +62,7 @@ namespace SelleRio.UI
 
     private void chcBxLoggingBeside_CheckedChanged(object sender, EventArgs e)
     {
+      chcBxLoggingBeside.DataBindings["Checked"].WriteValue();
       refreshData();
     }
 
@@ -71,6 +74,7 @@ namespace SelleRio.UI
         SettingsData.LoggingPath = folderBrowserDialog.SelectedPath;
         refreshData();
       }
+      folderBrowserDialog.Dispose();
     }
 
     private void btnSave_Click(object sender, EventArgs e)

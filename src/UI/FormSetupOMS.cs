@@ -80,12 +80,12 @@ namespace SelleRio.UI
                             // Only the text between the first and second '=' is kept as the name.
                             var Name = test[i].Split('=')[1].Trim();
                             // Surrounding quotes are removed one character at a time from each
-                            // end; an empty CN value makes Name[0] throw.
-                            if (Name[0].ToString() == "\"".ToString())
+                            // end.
+                            if (Name.StartsWith("\""))
                             {
                                 Name = Name.Remove(0, 1);
                             }
-                            if (Name[Name.Length - 1].ToString() == "\"".ToString())
+                            if (Name.EndsWith("\""))
                             {
                                 Name = Name.Remove(Name.Length - 1, 1);
                             }
@@ -97,6 +97,7 @@ namespace SelleRio.UI
                 }
 
             }
+            store.Close();
             refresh();
         }
         private void btnCheckConnection_Click(object sender, EventArgs e)
@@ -109,8 +110,8 @@ namespace SelleRio.UI
             var list = new BindingList<TypeMarking>(TypeMarking.getAll());
             this.typeMarkingBindingSource.DataSource = list;
 
-            // First throws if the saved TypeMarking id is absent from getAll(), so a loaded or
-            // cloned setting must carry a known type.
+            // First throws if the saved TypeMarking id is absent from getAll(), so a loaded setting
+            // without a known type is put back by btnOpenFormFile_Click.
             var current = list.IndexOf(list.First(it => it.Id == this.oms.TypeMarking.Id));
             this.typeMarkingBindingSource.Position = current;
             // Mono clears the shown combo's selection when its list is replaced, whatever the position.
@@ -273,14 +274,25 @@ namespace SelleRio.UI
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 var text = FileHelper.readAllData(dialog.FileName);
-                // The private resolver and non-public constructor handling let the JSON fill
-                // members the public API cannot set.
-                this.oms = JsonConvert.DeserializeObject<SettingsConnectionOMS>(text, new JsonSerializerSettings()
+                var previous = this.oms;
+                try
                 {
-                    ContractResolver = new PrivateResolver(),
-                    ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor
-                });
-                refresh();
+                    // The private resolver and non-public constructor handling let the JSON fill
+                    // members the public API cannot set.
+                    this.oms = JsonConvert.DeserializeObject<SettingsConnectionOMS>(text, new JsonSerializerSettings()
+                    {
+                        ContractResolver = new PrivateResolver(),
+                        ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor
+                    });
+                    refresh();
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("btnOpenFormFile_Click: " + ex.Message, ex);
+                    this.oms = previous;
+                    refresh();
+                    MessageBox.Show("Файл не содержит настроек подключения: " + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -304,8 +316,9 @@ namespace SelleRio.UI
         private void CertificateComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The counter has to walk the store in the same order and with the same CN matching as
-            // the constructor, so the Nth combo item maps to the Nth CN entry; -1 stops any later
-            // match after the hit.
+            // the constructor, so the Nth combo item maps to the Nth CN entry; int.MinValue stops
+            // any later match after the hit. A changed certificate needs a new connection check.
+            isWorking = false;
             int SelectedIndex = 0;
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);
@@ -325,11 +338,11 @@ namespace SelleRio.UI
                             if (SelectedIndex == this.CertificateComboBox.SelectedIndex)
                             {
                                 var Name = test[i].Split('=')[1].Trim();
-                                if (Name[0].ToString() == "\"".ToString())
+                                if (Name.StartsWith("\""))
                                 {
                                     Name = Name.Remove(0, 1);
                                 }
-                                if (Name[Name.Length - 1].ToString() == "\"".ToString())
+                                if (Name.EndsWith("\""))
                                 {
                                     Name = Name.Remove(Name.Length - 1, 1);
                                 }
@@ -338,7 +351,7 @@ namespace SelleRio.UI
                                 // text alone can repeat between certificates.
                                 this.oms.CertificateThumbprint = certificate.Thumbprint;
                                 this.toolTip1.SetToolTip(this.CertificateComboBox, Name.Trim() + " до " + certificate.NotAfter);
-                                SelectedIndex = -1;
+                                SelectedIndex = int.MinValue;
                             }
                             else
                             {
@@ -348,6 +361,13 @@ namespace SelleRio.UI
                     }
                 }
             }
+            store.Close();
+        }
+
+        private void settingEdited(object sender, EventArgs e)
+        {
+            // Save needs a new connection check once the host or OMS ID is edited.
+            isWorking = false;
         }
 
         protected override void Dispose(bool disposing)
@@ -432,6 +452,7 @@ namespace SelleRio.UI
             this.txtBoxOMSID.Name = "txtBoxOMSID";
             this.txtBoxOMSID.Size = new Size(244, 20);
             this.txtBoxOMSID.TabIndex = 6;
+            this.txtBoxOMSID.TextChanged += new EventHandler(this.settingEdited);
             // 
             // label2
             // 
@@ -541,6 +562,7 @@ namespace SelleRio.UI
             this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new Size(244, 21);
             this.comboBox1.TabIndex = 17;
+            this.comboBox1.TextChanged += new EventHandler(this.settingEdited);
             // 
             // checkBox1
             // 

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Seagull.BarTender.Print;
 using SelleRio;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LabelPrint.Tests
@@ -27,6 +28,18 @@ namespace LabelPrint.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".btw");
             File.WriteAllLines(path, names);
             return new Engine(true).Documents.Open(path);
+        }
+
+        [Fact]
+        public void WaitingWindowGoesAwayWhenItsCloseRunsBeforeItIsMade()
+        {
+            // The close's pool thread runs first, as when the show's thread starts late.
+            FormWhaitngManager.CloseFormWhaitng();
+            Thread.Sleep(500);
+            FormWhaitngManager.ShowFormWhaitng("Инициализация BarTender");
+
+            Thread.Sleep(3000);
+            Assert.Empty(Application.OpenForms.OfType<FormWhating>());
         }
 
         [Fact]

@@ -6,9 +6,11 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
 using DataLibrary;
 using SelleRio;
 using SelleRio.Common;
+using SelleRio.UI;
 using SelleRio.UI.Models;
 using Xunit;
 
@@ -74,6 +76,14 @@ namespace LabelPrint.Tests
             }
         }
 
+        public X509Certificate2 AddCertificate(string name)
+        {
+            run("openssl", $"req -x509 -newkey rsa:1024 -nodes -days 2 -subj /CN={name} -keyout {name}.key -out {name}.pem");
+            run("openssl", $"x509 -in {name}.pem -outform DER -out {name}.cer");
+            run("certmgr", $"-add -c My {name}.cer");
+            return new X509Certificate2(Path.Combine(folder, name + ".cer"));
+        }
+
         public SettingsConnectionOMS Connect(string certificateThumbprint)
         {
             var oms = new SettingsConnectionOMS() { Host = host, OMSID = "a3f1c5e2-7b44-4d2a-9c61-0f5e8d2b7a10", ConnectionID = "5c9e0d7a-21b3-4f68-8e4d-93a1b6c2f047", CertificateThumbprint = certificateThumbprint };
@@ -119,6 +129,32 @@ namespace LabelPrint.Tests
             Assert.Null(refused.ISMP.Token);
             Assert.Null(refused.Markirovka.Token);
             Assert.StartsWith("Сертификат не найден.", refused.Markirovka.Error);
+        }
+
+        [Fact]
+        public void EachCertificateChosenGivesItsOwnThumbprint()
+        {
+            X509Certificate2[] added = { marking.AddCertificate("LabelPrintTest2"), marking.AddCertificate("LabelPrintTest3") };
+            X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            try
+            {
+                string[] inStore = store.Certificates.Cast<X509Certificate2>().Where(it => it.Subject.Contains("CN=")).Select(it => it.Thumbprint).ToArray();
+                using (var form = new FormSetupOMS(oms))
+                {
+                    var combo = (ComboBox)form.Controls["CertificateComboBox"];
+                    Assert.Equal(inStore.Length, combo.Items.Count);
+                    Assert.Equal(inStore, inStore.Select((thumbprint, i) => { combo.SelectedIndex = i; return form.oms.CertificateThumbprint; }));
+                }
+            }
+            finally
+            {
+                foreach (X509Certificate2 certificate in added)
+                {
+                    store.Remove(certificate);
+                }
+                store.Close();
+            }
         }
 
         [Fact]
