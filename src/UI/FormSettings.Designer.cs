@@ -42,7 +42,7 @@ namespace SelleRio.UI
       // chcBxLogging
       // 
       this.chcBxLogging.AutoSize = true;
-      this.chcBxLogging.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.settingsDataBindingSource, "Logging", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+      this.chcBxLogging.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.settingsDataBindingSource, "Logging", true));
       this.chcBxLogging.Location = new System.Drawing.Point(12, 12);
       this.chcBxLogging.Name = "chcBxLogging";
       this.chcBxLogging.Size = new System.Drawing.Size(209, 17);
@@ -75,7 +75,7 @@ namespace SelleRio.UI
       // chcBxLoggingBeside
       // 
       this.chcBxLoggingBeside.AutoSize = true;
-      this.chcBxLoggingBeside.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.settingsDataBindingSource, "LoggingBeside", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+      this.chcBxLoggingBeside.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.settingsDataBindingSource, "LoggingBeside", true));
       this.chcBxLoggingBeside.Location = new System.Drawing.Point(12, 35);
       this.chcBxLoggingBeside.Name = "chcBxLoggingBeside";
       this.chcBxLoggingBeside.Size = new System.Drawing.Size(203, 17);
