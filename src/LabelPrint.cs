@@ -202,20 +202,20 @@ namespace SelleRio
             {
                 if (engine is null)
                 {
-                    FormWhaitngManager.ShowFormWhaitng("Инициализация BarTender");
+                    FormWaitingManager.ShowFormWaiting("Инициализация BarTender");
 
                     listItems = Hashtable.Synchronized(new Hashtable());
                     generationQueue = new Queue<int>();
 
                     engine = new Engine(true);
 
-                    FormWhaitngManager.CloseFormWhaitng();
+                    FormWaitingManager.CloseFormWaiting();
                 }
             }
             catch (PrintEngineException ex)
             {
                 logger.Error("initBartender: " + ex.Message, ex);
-                FormWhaitngManager.CloseFormWhaitng();
+                FormWaitingManager.CloseFormWaiting();
 
                 MessageBox.Show(this, ex.Message, appName);
 
@@ -226,7 +226,7 @@ namespace SelleRio
             catch (Exception ex)
             {
                 logger.Error("initBartender: " + ex.Message, ex);
-                FormWhaitngManager.CloseFormWhaitng();
+                FormWaitingManager.CloseFormWaiting();
                 throw ex;
             }
         }

@@ -34,12 +34,12 @@ namespace LabelPrint.Tests
         public void WaitingWindowGoesAwayWhenItsCloseRunsBeforeItIsMade()
         {
             // The close's pool thread runs first, as when the show's thread starts late.
-            FormWhaitngManager.CloseFormWhaitng();
+            FormWaitingManager.CloseFormWaiting();
             Thread.Sleep(500);
-            FormWhaitngManager.ShowFormWhaitng("Инициализация BarTender");
+            FormWaitingManager.ShowFormWaiting("Инициализация BarTender");
 
             Thread.Sleep(3000);
-            Assert.Empty(Application.OpenForms.OfType<FormWhating>());
+            Assert.Empty(Application.OpenForms.OfType<FormWaiting>());
         }
 
         [Fact]

@@ -4,23 +4,23 @@ using System.Threading.Tasks;
 
 namespace SelleRio
 {
-    class FormWhaitngManager
+    class FormWaitingManager
     {
-        private static FormWhating formWhating;
+        private static FormWaiting formWaiting;
         private static readonly ManualResetEventSlim formShown = new ManualResetEventSlim();
 
         /// <summary>
         /// ShowDialog blocks a pool thread until the form is closed. While one form exists, later
         /// calls are ignored.
         /// </summary>
-        public static async void ShowFormWhaitng(string info)
+        public static async void ShowFormWaiting(string info)
         {
             await Task.Factory.StartNew(new Action(() => {
-                if (formWhating == null)
+                if (formWaiting == null)
                 {
-                    formWhating = new FormWhating(info);
-                    formWhating.Shown += (sender, e) => formShown.Set();
-                    FormWhating shown = formWhating;
+                    formWaiting = new FormWaiting(info);
+                    formWaiting.Shown += (sender, e) => formShown.Set();
+                    FormWaiting shown = formWaiting;
                     shown.ShowDialog();
                     shown.Dispose();
                 }
@@ -32,15 +32,15 @@ namespace SelleRio
         /// until the form is shown, since the show runs on another pool thread and may not have
         /// started yet.
         /// </summary>
-        public async static void CloseFormWhaitng()
+        public async static void CloseFormWaiting()
         {
             await Task.Factory.StartNew(new Action(() => {
                 formShown.Wait();
                 formShown.Reset();
-                if (formWhating != null)
+                if (formWaiting != null)
                 {
-                    formWhating.CloseForm();
-                    formWhating = null;
+                    formWaiting.CloseForm();
+                    formWaiting = null;
                 }
             }));
         }

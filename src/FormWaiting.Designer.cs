@@ -1,6 +1,6 @@
 namespace SelleRio
 {
-    partial class FormWhating
+    partial class FormWaiting
     {
         /// <summary>
         /// Обязательная переменная конструктора.
@@ -49,7 +49,7 @@ namespace SelleRio
             this.label1.Text = "Sent to print 1 of 5";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // FormWhating
+            // FormWaiting
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -59,12 +59,12 @@ namespace SelleRio
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "FormWhating";
+            this.Name = "FormWaiting";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Подождите";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormWhating_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormWaiting_FormClosing);
             this.ResumeLayout(false);
 
         }

@@ -3,11 +3,11 @@ using System.Windows.Forms;
 
 namespace SelleRio
 {
-    public partial class FormWhating : Form
+    public partial class FormWaiting : Form
     {
         public bool isClosed;
 
-        public FormWhating(string info)
+        public FormWaiting(string info)
         {
             InitializeComponent();
             this.label1.Text = info;
@@ -30,17 +30,17 @@ namespace SelleRio
 
         private void actionCloseForm()
         {
-            // Must be set before Close, or FormWhating_FormClosing cancels the close.
+            // Must be set before Close, or FormWaiting_FormClosing cancels the close.
             canClose = true;
             this.Close();
         }
 
         private string getCurState()
         {
-            return " " + progressBar.Value.ToString() + " of " + progressBar.Maximum.ToString(); ;
+            return " " + progressBar.Value.ToString() + " of " + progressBar.Maximum.ToString();
         }
 
-        private void handleProgrssWork(int index)
+        private void handleProgressWork(int index)
         {
             this.progressBar.Value = index;
             label1.Text = getCurState();
@@ -52,7 +52,7 @@ namespace SelleRio
         /// Cancels every close, including the window's close button, unless actionCloseForm has set
         /// canClose.
         /// </summary>
-        private void FormWhating_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormWaiting_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (canClose)
             {
