@@ -77,7 +77,7 @@ namespace SelleRio
 
             int heightInDots = bitmap.Height;
 
-            const int parDestiny = 140;
+            const int lightThreshold = 140;
 
             List<byte> lstByte = new List<byte>();
             for (int y = 0; y < bitmap.Height; y++)
@@ -90,7 +90,7 @@ namespace SelleRio
                     Color pixel = bitmap.GetPixel(x, y);
                     if (pixel.A > 128)
                     {
-                        if (pixel.R > parDestiny || pixel.B > parDestiny || pixel.G > parDestiny)
+                        if (pixel.R > lightThreshold || pixel.B > lightThreshold || pixel.G > lightThreshold)
                         {
                             bitArray[x] = true;
                             continue;
@@ -111,11 +111,11 @@ namespace SelleRio
                 // within every group of 8 puts the leftmost pixel into the most significant bit.
                 for (int i = 0; i < widthInBytes; i++)
                 {
-                    for (int j2 = 0; j2 < 4; j2++)
+                    for (int j = 0; j < 4; j++)
                     {
-                        bool bit = bitArray[i * 8 + j2];
-                        bitArray[i * 8 + j2] = bitArray[i * 8 + 7 - j2];
-                        bitArray[i * 8 + 7 - j2] = bit;
+                        bool bit = bitArray[i * 8 + j];
+                        bitArray[i * 8 + j] = bitArray[i * 8 + 7 - j];
+                        bitArray[i * 8 + 7 - j] = bit;
                     }
                 }
 
@@ -141,20 +141,15 @@ namespace SelleRio
         /// </summary>
         public static String generateCommand(LabelSettings labelSettings, DataForDataMatrix dataForDataMatrix, BitmapCommandData bitmapCommandData, double dpi)
         {
-            int firstStringX_mm = 24;
-
-            int startXCzInMm = Convert.ToInt32(dpi / 25f);
             Bitmap dataMatrixBitmap = BarcodeHelper.GetDataMatrix(dataForDataMatrix.AllCode, dpi);
             BitmapCommandData bitmapCommandDataDataMatrix = LabelPrinterHelper.generateBitmapData(dataMatrixBitmap, null);
             dataMatrixBitmap.Dispose();
-            string commands = LabelPrinterHelper.GetComands(dataForDataMatrix, labelSettings, bitmapCommandDataDataMatrix, bitmapCommandData, dpi);
-
-            return commands;
+            return LabelPrinterHelper.GetComands(dataForDataMatrix, labelSettings, bitmapCommandDataDataMatrix, bitmapCommandData, dpi);
         }
 
         public static string GetComands(DataForDataMatrix dataForDataMatrix, LabelSettings labelSettings, BitmapCommandData barcodeData, BitmapCommandData chestniyZnak, double dpi)
         {
-            double dens203_stepBy_mm = 1.3;
+            double text_startX_mm = 1.3;
 
             //начало штрих кода
             int barcode_startY_mm = 2;
@@ -164,37 +159,27 @@ namespace SelleRio
             // At 8 dots per mm the DataMatrix starts at 240, 16.
             Point barcodePoint = new Point(barcode_startX_mm * dotsIn_mm, barcode_startY_mm * dotsIn_mm);
 
-            int pile_startY_mm = 5;
-            // The text column is 1.3 mm in: 10 dots at 8 dots per mm.
-            Point datesPoint1 = new Point(Convert.ToInt32(dens203_stepBy_mm * dotsIn_mm), pile_startY_mm * dotsIn_mm);
-
-            int numbers_startY_mm = 11;
-            Point datesPoint2 = new Point(Convert.ToInt32(dens203_stepBy_mm * dotsIn_mm), numbers_startY_mm * dotsIn_mm);
-
             int kind_startY_mm = 2;
-            Point datesPoint3 = new Point(Convert.ToInt32(dens203_stepBy_mm * dotsIn_mm), kind_startY_mm * dotsIn_mm);
 
-            int firstString_startY_mm = 8;
-            Point datesPoint4 = new Point(Convert.ToInt32(dens203_stepBy_mm * dotsIn_mm), firstString_startY_mm * dotsIn_mm);
+            int data01CS_startY_mm = 16;
+            // The text column is 1.3 mm in: 10 dots at 8 dots per mm.
+            Point data01CSPoint = new Point(Convert.ToInt32(text_startX_mm * dotsIn_mm), data01CS_startY_mm * dotsIn_mm);
 
-            int secondString_startY_mm = 16;
-            Point datesPoint5 = new Point(Convert.ToInt32(dens203_stepBy_mm * dotsIn_mm), secondString_startY_mm * dotsIn_mm);
+            int data21_startY_mm = 18;
+            Point data21Point = new Point(Convert.ToInt32(text_startX_mm * dotsIn_mm), data21_startY_mm * dotsIn_mm);
 
-            int threeString_startY_mm = 18;
-            Point threePoint = new Point(Convert.ToInt32(dens203_stepBy_mm * dotsIn_mm), threeString_startY_mm * dotsIn_mm);
-
-            int numberLable_startY_mm = 22;
-            Point datesCountry = new Point(Convert.ToInt32(dens203_stepBy_mm * dotsIn_mm), numberLable_startY_mm * dotsIn_mm);
+            int logo_startY_mm = 22;
+            Point logoPoint = new Point(Convert.ToInt32(text_startX_mm * dotsIn_mm), logo_startY_mm * dotsIn_mm);
 
             int EAN13_startX_mm = 4;
             int EAN13_startY_mm = 30;
             Point EAN13Point = new Point(EAN13_startX_mm * dotsIn_mm, EAN13_startY_mm * dotsIn_mm);
 
-            int notEAN13_startX_mm = 45;
-            int notEAN13_startY_mm = 25;
-            Point thepPoint_notEAN13 = new Point(Convert.ToInt32(notEAN13_startX_mm * dotsIn_mm), notEAN13_startY_mm * dotsIn_mm);
+            int numberLabel_startX_mm = 45;
+            int numberLabel_startY_mm = 25;
+            Point numberLabelPoint = new Point(numberLabel_startX_mm * dotsIn_mm, numberLabel_startY_mm * dotsIn_mm);
 
-            string characteristicText = String.Empty;
+            string producedText = String.Empty;
             // The ProducedMap lookup throws for a value that has no entry. Every value except
             // Local gets a lowercase first letter, e.g. "Импортная" becomes "импортная".
             if (labelSettings.Produced.HasValue)
@@ -204,13 +189,13 @@ namespace SelleRio
                 {
                     text = text.Substring(0, 1).ToLower() + text.Substring(1);
                 }
-                characteristicText = text;
+                producedText = text;
             }
 
             string commands = "";
             string chestniyZnak_slice = String.Empty;
             int maxCharInLineForLowLabelOne = 15;
-            int mexCountLineForLowLabelOne = 7;
+            int maxCountLineForLowLabelOne = 7;
             // Product-name mode. ProductName must not be null. It is cut every 15 characters, even
             // mid-word, into at most 7 lines (9 on 40 mm high labels); anything beyond that is
             // dropped. The lines start at 6 mm, Data01CS and Data21 move up to 2 and 4 mm, and no
@@ -219,12 +204,12 @@ namespace SelleRio
             {
                 if (labelSettings.LabelSize.Height == 40)
                 {
-                    mexCountLineForLowLabelOne = 9;
+                    maxCountLineForLowLabelOne = 9;
                 }
-                datesPoint5.Y = 2 * dotsIn_mm;
-                threePoint.Y = 4 * dotsIn_mm;
+                data01CSPoint.Y = 2 * dotsIn_mm;
+                data21Point.Y = 4 * dotsIn_mm;
                 kind_startY_mm = 6;
-                string[] lines = new string[mexCountLineForLowLabelOne];
+                string[] lines = new string[maxCountLineForLowLabelOne];
 
                 for (int countLine = 0; countLine < lines.Length; countLine++)
                 {
@@ -240,27 +225,27 @@ namespace SelleRio
                     }
                 }
 
-                commands = getCommandsForTexts(lines.Where(text => text != null && text.Length > 0).ToList(), dens203_stepBy_mm, kind_startY_mm, dpi);
+                commands = getCommandsForTexts(lines.Where(text => text != null && text.Length > 0).ToList(), text_startX_mm, kind_startY_mm, dpi);
             }
             else
             {
                 // Type, characteristic, origin and customs code are stacked from 2 mm. Empty ones
                 // are skipped, so the rest move up. The logo goes at 1.3 mm, 22 mm.
-                String SizeText = String.Empty;
+                String characteristicText = String.Empty;
                 if (labelSettings.СharacteristicType.HasValue)
                 {
-                    SizeText = DictionaryHelper.СharacteristicMap[labelSettings.СharacteristicType.Value].ToLower();
+                    characteristicText = DictionaryHelper.СharacteristicMap[labelSettings.СharacteristicType.Value].ToLower();
                 }
 
-                String IETN_slice = String.Empty;
+                String commodityNomenclature_slice = String.Empty;
                 if (labelSettings.CommodityNomenclatureItem != null && labelSettings.CommodityNomenclatureItem.Length > 0)
                 {
-                    IETN_slice = "ТН ВЭД: " + labelSettings.CommodityNomenclatureItem;
+                    commodityNomenclature_slice = "ТН ВЭД: " + labelSettings.CommodityNomenclatureItem;
                 }
 
-                commands = getCommandsForTexts(new string[] { labelSettings.TypeProduct, SizeText, characteristicText, IETN_slice }.Where(text => text != null && text.Length > 0).ToList(), dens203_stepBy_mm, kind_startY_mm, dpi);
+                commands = getCommandsForTexts(new string[] { labelSettings.TypeProduct, characteristicText, producedText, commodityNomenclature_slice }.Where(text => text != null && text.Length > 0).ToList(), text_startX_mm, kind_startY_mm, dpi);
 
-                chestniyZnak_slice = $"BITMAP {datesCountry.X},{datesCountry.Y},{chestniyZnak.WidthInBytes},{chestniyZnak.HeightInDots},0,{chestniyZnak.BitmapData}\r\n";
+                chestniyZnak_slice = $"BITMAP {logoPoint.X},{logoPoint.Y},{chestniyZnak.WidthInBytes},{chestniyZnak.HeightInDots},0,{chestniyZnak.BitmapData}\r\n";
             }
 
             // Example: 203 dpi gives font "1" here. getCommandsForTexts uses dpi / 100 without the
@@ -280,9 +265,9 @@ namespace SelleRio
                           $"CODEPAGE 1251\r\n" +
                           commands +
 
-                          $"TEXT {datesPoint5.X},{datesPoint5.Y},\"{fontSize}\",0,1,1,\"{dataForDataMatrix.Data01CS.Replace("\"", "\\[\"]")}\"\r\n" +
-                          $"TEXT {threePoint.X},{threePoint.Y},\"{fontSize}\",0,1,1,\"{dataForDataMatrix.Data21.Replace("\"", "\\[\"]")}\"\r\n" +
-                          $"TEXT {thepPoint_notEAN13.X},{thepPoint_notEAN13.Y},\"{fontSize}\",0,1,1,\"{dataForDataMatrix.number}\"\r\n" +
+                          $"TEXT {data01CSPoint.X},{data01CSPoint.Y},\"{fontSize}\",0,1,1,\"{dataForDataMatrix.Data01CS.Replace("\"", "\\[\"]")}\"\r\n" +
+                          $"TEXT {data21Point.X},{data21Point.Y},\"{fontSize}\",0,1,1,\"{dataForDataMatrix.Data21.Replace("\"", "\\[\"]")}\"\r\n" +
+                          $"TEXT {numberLabelPoint.X},{numberLabelPoint.Y},\"{fontSize}\",0,1,1,\"{dataForDataMatrix.number}\"\r\n" +
                           chestniyZnak_slice +
 
                           $"BITMAP {barcodePoint.X + 1},{barcodePoint.Y},{barcodeData.WidthInBytes},{barcodeData.HeightInDots},0,{barcodeData.BitmapData}\r\n";
@@ -302,7 +287,7 @@ namespace SelleRio
             else if (labelSettings.AdditinnalText1 != null && labelSettings.AdditinnalText2 != null)
             {
                 // Only when both texts are non-null. They go at 30 and 33 mm.
-                commands += getCommandsForTexts(new List<string> { labelSettings.AdditinnalText1, labelSettings.AdditinnalText2 }, dens203_stepBy_mm, EAN13_startY_mm, dpi);
+                commands += getCommandsForTexts(new List<string> { labelSettings.AdditinnalText1, labelSettings.AdditinnalText2 }, text_startX_mm, EAN13_startY_mm, dpi);
             }
 
             commands += $"PRINT 1,1\r\n";
@@ -323,8 +308,8 @@ namespace SelleRio
             for (int i = 0; i < texts.Count(); i++)
             {
                 string text = texts[i];
-                Point datesPoint1 = new Point(Convert.ToInt32(startX_mm * dotsIn_mm), countedY * dotsIn_mm);
-                commands += $"TEXT {datesPoint1.X},{datesPoint1.Y},\"{pt}\",0,1,1,\"{getTextForTSPL(text)}\"\r\n";
+                Point textPoint = new Point(Convert.ToInt32(startX_mm * dotsIn_mm), countedY * dotsIn_mm);
+                commands += $"TEXT {textPoint.X},{textPoint.Y},\"{pt}\",0,1,1,\"{getTextForTSPL(text)}\"\r\n";
                 countedY += 3;
             }
             return commands;
