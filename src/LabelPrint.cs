@@ -765,9 +765,9 @@ namespace SelleRio
 
             // The tax number must be exactly 10 or 12 digits with nothing around it. Other
             // lengths, such as 11, are rejected.
-            Regex regisNumbers = new Regex("^(\\d{10}|\\d{12})$");
+            Regex innPattern = new Regex("^(\\d{10}|\\d{12})$");
             string inn = txtINN.Text;
-            if (!regisNumbers.IsMatch(inn))
+            if (!innPattern.IsMatch(inn))
             {
                 MessageBox.Show("Инн должен состоять из 10 или 12 цифр", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -24,17 +24,17 @@ namespace SelleRio
                 int index = dataMatrix.AllCode.IndexOf('\u001d');
                 var km = dataMatrix.AllCode.Substring(0,index);
                 var specSymbols = "\"'<>&,";
-                bool isContaines = false;
+                bool containsSpecialSymbol = false;
                 foreach(char symbol in specSymbols)
                 {
                     if (km.Contains(symbol.ToString()))
                     {
-                        isContaines = true;
+                        containsSpecialSymbol = true;
                         break;
                     }
                 }
                 // CSV quoting: double inner quotes and wrap the field, e.g. a"b becomes "a""b".
-                if (isContaines)
+                if (containsSpecialSymbol)
                 {
                     km = km.Replace("\"", "\"\"");
                     km = "\"" + km + "\"";

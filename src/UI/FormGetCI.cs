@@ -53,7 +53,7 @@ namespace SelleRio.UI
         /// The file name is kept only when it ends in lowercase ".csv"; otherwise the previous
         /// choice stays.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void chooseFile_Click(object sender, EventArgs e)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.AddExtension = true;
@@ -88,7 +88,7 @@ namespace SelleRio.UI
         private void btnGetCIs_Click(object sender, EventArgs e)
         {
 
-            button2_Click(sender, e);
+            chooseFile_Click(sender, e);
 
             System.IO.StreamWriter file = null;
             try

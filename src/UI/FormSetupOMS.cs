@@ -72,26 +72,26 @@ namespace SelleRio.UI
                 {
                     // Splitting on commas also cuts a quoted CN that itself contains a comma, so
                     // the shown name may be truncated.
-                    var test = certificate.Subject.Split(',');
-                    for (int i = 0; i < test.Length; i++)
+                    var subjectParts = certificate.Subject.Split(',');
+                    for (int i = 0; i < subjectParts.Length; i++)
                     {
-                        if (test[i].Contains("CN="))
+                        if (subjectParts[i].Contains("CN="))
                         {
                             // Only the text between the first and second '=' is kept as the name.
-                            var Name = test[i].Split('=')[1].Trim();
+                            var commonName = subjectParts[i].Split('=')[1].Trim();
                             // Surrounding quotes are removed one character at a time from each
                             // end.
-                            if (Name.StartsWith("\""))
+                            if (commonName.StartsWith("\""))
                             {
-                                Name = Name.Remove(0, 1);
+                                commonName = commonName.Remove(0, 1);
                             }
-                            if (Name.EndsWith("\""))
+                            if (commonName.EndsWith("\""))
                             {
-                                Name = Name.Remove(Name.Length - 1, 1);
+                                commonName = commonName.Remove(commonName.Length - 1, 1);
                             }
                             // The combo shows name plus expiry date; the same text is stored in
                             // Certificate and bound back to the combo's Text.
-                            this.CertificateComboBox.Items.Add(Name.Trim() + " до " + certificate.NotAfter);
+                            this.CertificateComboBox.Items.Add(commonName.Trim() + " до " + certificate.NotAfter);
                         }
                     }
                 }
@@ -134,8 +134,8 @@ namespace SelleRio.UI
             {
                 // A null folder means the crypto provider was not found; the user may pick a
                 // folder, and if it is still null the check ends silently.
-                var MarkingFolderPath = ApiHelper.DefaultCryptoProFolder();
-                if (MarkingFolderPath == null)
+                var cryptoProFolderPath = ApiHelper.DefaultCryptoProFolder();
+                if (cryptoProFolderPath == null)
                 {
                     MessageBox.Show("Программа не обнаружила установленный на компьютере КриптоПро. Укажите путь вручную.");
                     using (var dialog = new FolderBrowserDialog())
@@ -143,11 +143,11 @@ namespace SelleRio.UI
                         dialog.Description = "Укажите путь к программе КриптоПро.";
                         if (dialog.ShowDialog() == DialogResult.OK)
                         {
-                            MarkingFolderPath = ApiHelper.DefaultCryptoProFolder(dialog.SelectedPath);
+                            cryptoProFolderPath = ApiHelper.DefaultCryptoProFolder(dialog.SelectedPath);
                         }
                     }
                 }
-                if (MarkingFolderPath != null)
+                if (cryptoProFolderPath != null)
                 {
                     // Errors from the previous attempt are cleared first, so the checks below only
                     // see failures from this run.
@@ -159,7 +159,7 @@ namespace SelleRio.UI
                     // the crypto provider is called again.
                     if (oms.ConnectionBeginTimes.AddHours(10) < DateTime.Now || oms.ISMP.Token == null || oms.Markirovka.Token == null)
                     {
-                        this.oms = ApiHelper.ConnectionWithCryptoPro(this.oms, MarkingFolderPath);
+                        this.oms = ApiHelper.ConnectionWithCryptoPro(this.oms, cryptoProFolderPath);
                     }
                     // The ISMP error is shown first, then Markirovka, then the general error; only
                     // one message reaches the label.
@@ -319,7 +319,7 @@ namespace SelleRio.UI
             // the constructor, so the Nth combo item maps to the Nth CN entry; int.MinValue stops
             // any later match after the hit. A changed certificate needs a new connection check.
             isWorking = false;
-            int SelectedIndex = 0;
+            int cnIndex = 0;
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);
             var iter = store.Certificates.GetEnumerator();
@@ -328,34 +328,34 @@ namespace SelleRio.UI
                 var certificate = iter.Current;
                 if (certificate.Subject.Contains("CN="))
                 {
-                    var test = certificate.Subject.Split(',');
-                    for (int i = 0; i < test.Length; i++)
+                    var subjectParts = certificate.Subject.Split(',');
+                    for (int i = 0; i < subjectParts.Length; i++)
                     {
-                        if (test[i].Contains("CN="))
+                        if (subjectParts[i].Contains("CN="))
                         {
                             // A subject with several CN parts adds several combo items, so the
                             // counter advances per CN part, not per certificate.
-                            if (SelectedIndex == this.CertificateComboBox.SelectedIndex)
+                            if (cnIndex == this.CertificateComboBox.SelectedIndex)
                             {
-                                var Name = test[i].Split('=')[1].Trim();
-                                if (Name.StartsWith("\""))
+                                var commonName = subjectParts[i].Split('=')[1].Trim();
+                                if (commonName.StartsWith("\""))
                                 {
-                                    Name = Name.Remove(0, 1);
+                                    commonName = commonName.Remove(0, 1);
                                 }
-                                if (Name.EndsWith("\""))
+                                if (commonName.EndsWith("\""))
                                 {
-                                    Name = Name.Remove(Name.Length - 1, 1);
+                                    commonName = commonName.Remove(commonName.Length - 1, 1);
                                 }
-                                this.oms.Certificate = Name.Trim() + " до " + certificate.NotAfter;
+                                this.oms.Certificate = commonName.Trim() + " до " + certificate.NotAfter;
                                 // The thumbprint identifies the chosen certificate; the display
                                 // text alone can repeat between certificates.
                                 this.oms.CertificateThumbprint = certificate.Thumbprint;
-                                this.toolTip1.SetToolTip(this.CertificateComboBox, Name.Trim() + " до " + certificate.NotAfter);
-                                SelectedIndex = int.MinValue;
+                                this.toolTip1.SetToolTip(this.CertificateComboBox, commonName.Trim() + " до " + certificate.NotAfter);
+                                cnIndex = int.MinValue;
                             }
                             else
                             {
-                                SelectedIndex++;
+                                cnIndex++;
                             }
                         }
                     }
