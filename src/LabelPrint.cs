@@ -1094,7 +1094,7 @@ namespace SelleRio
                 // Splits the flattened name into 15-character chunks; the array has one extra
                 // slot, so a length of exactly 30 gives three chunks, the last one empty. Example:
                 // 32 characters give chunks of 15, 15 and 2.
-                string[] words = new string[(int)(text.Length / numInOneLine) + 1];
+                string[] words = new string[text.Length / numInOneLine + 1];
                 for (int i = 0; i < words.Length; i++)
                 {
                     if (i * numInOneLine + numInOneLine < text.Length)

@@ -78,7 +78,7 @@ namespace SelleRio
                     {
                         // Subkeys can fail to open or lack DisplayName; both are skipped.
                         object value = subkey?.GetValue("DisplayName");
-                        if (value != null && (value).ToString().Contains(displayName))
+                        if (value != null && value.ToString().Contains(displayName))
                         {
                             res = subkey.GetValue("DisplayVersion")?.ToString();
                             break;

@@ -15,7 +15,7 @@ namespace SelleRio
         /// </summary>
         public async static Task<string> SendToPrint(DataForDataMatrix[] arrayDataForDataMatrix, IProgress<int> progress, CancellationToken ct, LabelFormatDocument format)
         {
-            var _result = await Task.Factory.StartNew(() =>
+            return await Task.Factory.StartNew(() =>
             {
                 string result = "";
                 int i = 1;
@@ -71,8 +71,6 @@ namespace SelleRio
                 }
                 return result;
              }, ct);
-
-            return _result;
         }
     }
 }
